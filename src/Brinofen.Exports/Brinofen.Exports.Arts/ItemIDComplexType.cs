@@ -1,0 +1,116 @@
+using RENVATEC.Utilities;
+
+namespace Brinofen.Exports.Arts
+{
+	public enum ArtsDestinationTypes
+	{
+		[EnumDescription("ToGo")]
+		ToGo = 0,
+		[EnumDescription("Pickup")]
+		Pickup,
+		[EnumDescription("Delivery")]
+		Delivery,
+		[EnumDescription("Dine In")]
+		DineIn,
+		[EnumDescription("Drive Thru")]
+		DriveThru,
+		[EnumDescription("Catering")]
+		Catering,
+		[EnumDescription("TelephoneOrder")]
+		TelephoneOrder,
+        [EnumDescription("Garden")]
+        Garden,
+        [EnumDescription("Patio")]
+        Patio,
+        [EnumDescription("Other")]
+        Other
+	}
+
+    public enum ArtsItemIDTypeCode {
+		[EnumDescription("GTIN")]
+		GTIN,
+		[EnumDescription("PLU")]
+		PLU,
+		[EnumDescription("SKU")]
+		SKU,
+		[EnumDescription("ItemID")]
+		ItemID,
+		[EnumDescription("ISBN")]
+		ISBN,
+		[EnumDescription("ISSN")]
+		ISSN,
+		[EnumDescription("EPC")]
+		EPC,
+		[EnumDescription("TUC")]
+		TUC,
+		[EnumDescription("POSDepartment")]
+		POSDepartment,
+		[EnumDescription("RFID")]
+		RFID,
+		[EnumDescription("UPC")]
+		UPC,
+		[EnumDescription("MUZEID")]
+		MUZEID,
+		[EnumDescription("AMGID")]
+		AMGID,
+		[EnumDescription("MenuID")]
+		MenuID,
+		[EnumDescription("UPC-A")]
+		UPCA,
+		[EnumDescription("UPC-AWithSupplementalBarcode")]
+		UPCAWithSupplementalBarcode,
+		[EnumDescription("UPC-E")]
+		UPCE,
+		[EnumDescription("UPC-EWithSupplementalBarcode")]
+		UPCEWithSupplementalBarcode,
+		[EnumDescription("UPC-D1")]
+		UPCD1,
+		[EnumDescription("UPC-D2")]
+		UPCD2,
+		[EnumDescription("UPC-D3")]
+		UPCD3,
+		[EnumDescription("UPC-D4")]
+		UPCD4,
+		[EnumDescription("UPC-D5")]
+		UPCD5,
+		[EnumDescription("EAN8")]
+		EAN8,
+		[EnumDescription("JAN8")]
+		JAN8,
+		[EnumDescription("EAN8WithSupplementalBarcode")]
+		EAN8WithSupplementalBarcode,
+		[EnumDescription("EAN13")]
+		EAN13,
+		[EnumDescription("JAN13")]
+		JAN13,
+		[EnumDescription("EAN13WithSupplementalBarcode")]
+		EAN13WithSupplementalBarcode,
+		[EnumDescription("EAN-128")]
+		EAN128,
+		[EnumDescription("Standard2Of5")]
+		Standard2Of5,
+		[EnumDescription("Interleaved2Of5")]
+		Interleaved2Of5,
+		[EnumDescription("Codabar")]
+		Codabar,
+		[EnumDescription("Code39")]
+		Code39,
+		[EnumDescription("Code93")]
+		Code93,
+		[EnumDescription("Code128")]
+		Code128,
+		[EnumDescription("OCRA")]
+		OCRA,
+		[EnumDescription("OCRB")]
+		OCRB,
+		[EnumDescription("PDF417")]
+		PDF417,
+		[EnumDescription("MAXICODE")]
+		MAXICODE,
+		[EnumDescription("OTHER")]
+		OTHER,
+		[EnumDescription("UNKNOWN")]
+		UNKNOWN
+
+    }
+}
