@@ -1,0 +1,6 @@
+namespace Brinofen.BusinessObjects
+{
+    public class XSLTExportTask
+    {
+    }
+}

@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
+using Brinofen.BusinessObjects;
+
+namespace Brinofen.Data.Core
+{
+    public class DataStore
+    {
+        public static DataStore Current { get; set; } = new DataStore();
+
+        public List<AuditItem> AuditItems { get; set; } = new List<AuditItem>();
+
+        public List<Configuration> Configurations { get; set; } = new List<Configuration>();
+
+        public List<Entity> Entities { get; set; } = new List<Entity>();
+
+        public List<MxDay> MxDays { get; set; } = new List<MxDay>();
+
+        public static DataStore Load(string path)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(DataStore));
+            using (FileStream stream = File.OpenRead(path))
+            {
+                return (DataStore)serializer.Deserialize(stream);
+            }
+        }
+
+        public void Save(string path)
+        {
+            XmlSerializer serializer = new XmlSerializer(typeof(DataStore));
+            using (FileStream stream = File.Create(path))
+            {
+                serializer.Serialize(stream, this);
+            }
+        }
+    }
+}

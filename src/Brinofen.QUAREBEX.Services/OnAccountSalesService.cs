@@ -1,0 +1,6 @@
+namespace Brinofen.QUAREBEX.Services
+{
+    public class OnAccountSalesService
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Brinofen.Services
+{
+    public class TransactionSummaryService
+    {
+    }
+}
