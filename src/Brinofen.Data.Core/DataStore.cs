@@ -17,6 +17,18 @@ namespace Brinofen.Data.Core
 
         public List<MxDay> MxDays { get; set; } = new List<MxDay>();
 
+        public List<Brinofen.BusinessObjects.BaseSystem.Rules.RuleGroupDefinition> RuleGroupDefinitions { get; set; } = new List<Brinofen.BusinessObjects.BaseSystem.Rules.RuleGroupDefinition>();
+
+        public List<Brinofen.BusinessObjects.ExportAndImports.SafetyStockExportVendorRule> SafetyStockExportVendorRules { get; set; } = new List<Brinofen.BusinessObjects.ExportAndImports.SafetyStockExportVendorRule>();
+
+        public List<TransactionSummary> TransactionSummaries { get; set; } = new List<TransactionSummary>();
+
+        public List<Period> Periods { get; set; } = new List<Period>();
+
+        public List<OperatorShift> OperatorShifts { get; set; } = new List<OperatorShift>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSalesSummary> OnAccountSalesSummaries { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSalesSummary>();
+
         public static DataStore Load(string path)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(DataStore));

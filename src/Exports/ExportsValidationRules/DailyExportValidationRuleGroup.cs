@@ -1,4 +1,4 @@
-using MMS.Utilities;
+using RENVATEC.Utilities;
 using Brinofen.BusinessObjects;
 using Brinofen.BusinessObjects.BaseSystem.Rules;
 using Brinofen.Common.Domain;

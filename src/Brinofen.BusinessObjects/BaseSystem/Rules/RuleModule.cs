@@ -1,0 +1,7 @@
+namespace Brinofen.BusinessObjects.BaseSystem.Rules
+{
+    public enum RuleModule
+    {
+        Exports
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Brinofen.BusinessObjects
+{
+    public class TransactionSummary
+    {
+        public long EntityID { get; set; }
+
+        public DateTime BusinessDay { get; set; }
+    }
+}

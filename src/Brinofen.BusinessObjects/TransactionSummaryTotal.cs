@@ -1,0 +1,7 @@
+namespace Brinofen.BusinessObjects
+{
+    public class TransactionSummaryTotal
+    {
+        public int Transactions { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brinofen.Common.Domain
+{
+    public interface IValidator<T>
+    {
+        bool Validate(T subject);
+    }
+}
