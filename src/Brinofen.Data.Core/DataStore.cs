@@ -5,6 +5,8 @@ using Brinofen.BusinessObjects;
 
 namespace Brinofen.Data.Core
 {
+    using Configuration = Brinofen.BusinessObjects.Configuration;
+
     public class DataStore
     {
         public static DataStore Current { get; set; } = new DataStore();

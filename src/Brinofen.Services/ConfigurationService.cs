@@ -4,6 +4,8 @@ using Brinofen.Data.Core;
 
 namespace Brinofen.Services
 {
+    using Configuration = Brinofen.BusinessObjects.Configuration;
+
     public static class ConfigurationService
     {
         public static string GetConfigurationString(ConfigurationEnum configuration, long entityID = 0)

@@ -3,9 +3,9 @@ using Amazon.Runtime;
 using Amazon.SimpleNotificationService;
 using Amazon.SimpleNotificationService.Model;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
-using MMS.Utilities;
+using RENVATEC.Utilities;
 using Brinofen.BusinessObjects;
-using Brinofen.BusinessObjects.AuditItem;
+using static Brinofen.BusinessObjects.AuditItem;
 using Brinofen.Configuration;
 using Brinofen.Exports.Interfaces;
 using Brinofen.Services;
@@ -87,7 +87,7 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
 
             try
             {
-                response = client.Publish(request);
+                response = client.PublishAsync(request).GetAwaiter().GetResult();
 
                 var requestId = response.ResponseMetadata.RequestId;
                 if (response.HttpStatusCode == HttpStatusCode.OK)
