@@ -17,6 +17,8 @@ namespace Brinofen.Data.Core
 
         public List<MxDay> MxDays { get; set; } = new List<MxDay>();
 
+        public List<Brinofen.Inventory.BusinessObjects.InventoryItemDetails> InventoryItemDetails { get; set; } = new List<Brinofen.Inventory.BusinessObjects.InventoryItemDetails>();
+
         public static DataStore Load(string path)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(DataStore));

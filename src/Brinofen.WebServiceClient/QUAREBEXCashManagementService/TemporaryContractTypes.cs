@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+
+namespace Brinofen.WebServiceClient.QUAREBEXCashManagementService
+{
+    [XmlRoot(Namespace = "http://quarebex.com/CashManagementService")]
+    public class CashDaySummaryType
+    {
+    }
+
+    [XmlRoot(Namespace = "http://quarebex.com/CashManagementService")]
+    public class ProductMixType
+    {
+    }
+
+    [XmlRoot(Namespace = "http://quarebex.com/CashManagementService")]
+    public class ItemCostsType
+    {
+    }
+}
