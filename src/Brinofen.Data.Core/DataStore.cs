@@ -31,6 +31,8 @@ namespace Brinofen.Data.Core
 
         public List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSalesSummary> OnAccountSalesSummaries { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSalesSummary>();
 
+        public List<Brinofen.Inventory.BusinessObjects.InventoryItemDetails> InventoryItemDetails { get; set; } = new List<Brinofen.Inventory.BusinessObjects.InventoryItemDetails>();
+
         public static DataStore Load(string path)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(DataStore));
