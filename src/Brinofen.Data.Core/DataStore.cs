@@ -17,6 +17,44 @@ namespace Brinofen.Data.Core
 
         public List<MxDay> MxDays { get; set; } = new List<MxDay>();
 
+        public List<Brinofen.BusinessObjects.Cash.BankingClose> BankingCloses { get; set; } = new List<Brinofen.BusinessObjects.Cash.BankingClose>();
+
+        public List<Brinofen.BusinessObjects.Cash.BankingSettings> BankingSettings { get; set; } = new List<Brinofen.BusinessObjects.Cash.BankingSettings>();
+
+        public List<Brinofen.BusinessObjects.Cash.BankingDepositInfo> BankingDepositInfos { get; set; } = new List<Brinofen.BusinessObjects.Cash.BankingDepositInfo>();
+
+        public List<Brinofen.BusinessObjects.Cash.BankingDeposit> BankingDeposits { get; set; } = new List<Brinofen.BusinessObjects.Cash.BankingDeposit>();
+
+        public List<Brinofen.BusinessObjects.Cash.BankingDepositAch> BankingDepositAches { get; set; } = new List<Brinofen.BusinessObjects.Cash.BankingDepositAch>();
+
+        public List<Brinofen.BusinessObjects.Cash.FloatMovement> FloatMovements { get; set; } = new List<Brinofen.BusinessObjects.Cash.FloatMovement>();
+
+        public List<Brinofen.BusinessObjects.Cash.BankingFloatCount> BankingFloatCounts { get; set; } = new List<Brinofen.BusinessObjects.Cash.BankingFloatCount>();
+
+        public List<Brinofen.BusinessObjects.Cash.TransactionPettyCash> TransactionPettyCashes { get; set; } = new List<Brinofen.BusinessObjects.Cash.TransactionPettyCash>();
+
+        public List<Brinofen.BusinessObjects.Cash.PettyCashReimbursement> PettyCashReimbursements { get; set; } = new List<Brinofen.BusinessObjects.Cash.PettyCashReimbursement>();
+
+        public List<Brinofen.BusinessObjects.CashManagement.CashierShiftSales> CashierShiftSales { get; set; } = new List<Brinofen.BusinessObjects.CashManagement.CashierShiftSales>();
+
+        public List<Brinofen.BusinessObjects.Sales.TransactionPayment> TransactionPayments { get; set; } = new List<Brinofen.BusinessObjects.Sales.TransactionPayment>();
+
+        public List<Brinofen.BusinessObjects.Sales.TransactionControlInfo> TransactionControlInfos { get; set; } = new List<Brinofen.BusinessObjects.Sales.TransactionControlInfo>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.Customer> Customers { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.Customer>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.TransactionSummary> TransactionSummaries { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.TransactionSummary>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSale> OnAccountSales { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSale>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSalePayment> OnAccountSalePayments { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.OnAccountSalePayment>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.OnAccountTransactionControlInfo> OnAccountTransactionControlInfos { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.OnAccountTransactionControlInfo>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.CustomerOnAccountBalanceEvent> CustomerOnAccountBalanceEvents { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.CustomerOnAccountBalanceEvent>();
+
+        public List<Brinofen.QUAREBEX.BusinessObjects.Reporting.CustomerCredit> CustomerCredits { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.Reporting.CustomerCredit>();
+
         public static DataStore Load(string path)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(DataStore));

@@ -1,0 +1,7 @@
+namespace Brinofen.BusinessObjects.Cash
+{
+    public class PettyCashDepartment
+    {
+        public string DepartmentType { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brinofen.BusinessObjects.Cash
+{
+    public class PettyCashSubject
+    {
+        public string SubjectCode { get; set; }
+    }
+}
