@@ -3,11 +3,6 @@ using System.Xml.Serialization;
 namespace Brinofen.WebServiceClient.QUAREBEXCashManagementService
 {
     [XmlRoot(Namespace = "http://quarebex.com/CashManagementService")]
-    public class CashDaySummaryType
-    {
-    }
-
-    [XmlRoot(Namespace = "http://quarebex.com/CashManagementService")]
     public class ProductMixType
     {
     }
