@@ -1,0 +1,16 @@
+namespace Brinofen.BusinessObjects
+{
+    public class AutoNotification
+    {
+        public enum AutoNotificationType
+        {
+            CashierCloseComplete
+        }
+
+        public AutoNotificationType NoticeType { get; set; }
+
+        public long EntityID { get; set; }
+
+        public int CultureId { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Brinofen.BusinessObjects.CashManagement
+{
+    public class FinancialType
+    {
+        public enum Type
+        {
+            Closure
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brinofen.BusinessObjects
+{
+    public class Culture
+    {
+        public int CultureID { get; set; }
+
+        public string Name { get; set; }
+    }
+}
