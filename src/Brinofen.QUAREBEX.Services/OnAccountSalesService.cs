@@ -63,5 +63,15 @@ namespace Brinofen.QUAREBEX.Services
             OnAccountSalePayment payment = DataStore.Current.OnAccountSalePayments.FirstOrDefault(p => p.TransactionPettyCashId == transactionPettyCashId);
             return payment != null ? payment.Id : (long?)null;
         }
+
+        public static List<Customer> GetEntityCustomers(long entityID)
+        {
+            return DataStore.Current.Customers.Where(c => c.EntityID == entityID).ToList();
+        }
+
+        public static List<OffsiteLocation> GetOffsiteLocations(long entityID)
+        {
+            return DataStore.Current.OffsiteLocations.Where(l => l.EntityID == entityID).ToList();
+        }
     }
 }
