@@ -84,6 +84,7 @@ namespace Brinofen.Exports.Tests
                 XElement operation = XDocument.Parse((string)request["body"]).Root.Element(Soap + "Body").Elements().Single();
                 Assert.Equal(XName.Get("ExportCashDaySummarySecure", "http://quarebex.com/CashManagementService"), operation.Name);
                 Assert.Single(operation.Elements());
+                Assert.Contains("<LocationNumber>0042</LocationNumber>", (string)request["body"]);
             }
         }
 
