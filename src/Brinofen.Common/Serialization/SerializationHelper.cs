@@ -13,6 +13,10 @@ namespace Brinofen.Common.Serialization
 
         public XmlDocument SerializeToXmlDocument(object obj, XmlSerializerNamespaces namespaces)
         {
+            if (obj == null)
+            {
+                return null;
+            }
             XmlSerializer serializer = new XmlSerializer(obj.GetType());
             using (MemoryStream stream = new MemoryStream())
             {

@@ -66,6 +66,12 @@ namespace Brinofen.Exports.Arts {
     public partial class ReasonCodeCommonData {
         [XmlTextAttribute()]
         public string Value { get; set; }
+
+        [XmlAttributeAttribute()]
+        public string Name { get; set; }
+
+        [XmlAttributeAttribute()]
+        public string Description { get; set; }
     }
 
     [System.SerializableAttribute()]
@@ -137,11 +143,38 @@ namespace Brinofen.Exports.Arts {
     [System.SerializableAttribute()]
     [XmlTypeAttribute(Namespace="http://www.nrf-arts.org/IXRetail/namespace/")]
     public partial class POSLogRetailTransaction {
+        [XmlElementAttribute(Order=0)]
+        public POSLogTransactionLink TransactionLink { get; set; }
+
+        [XmlElementAttribute("LineItem", Order=1)]
+        public RetailTransactionLineItem[] LineItem { get; set; }
+
+        [XmlElementAttribute("Total", Order=2)]
+        public RetailTransactionTotal[] Total { get; set; }
+
+        [XmlElementAttribute(DataType="integer", Order=3)]
+        public string TransactionCount { get; set; }
+
+        [XmlElementAttribute(Order=4)]
+        public RetailTransactionFoodservice Foodservice { get; set; }
+
+        [XmlAttributeAttribute()]
+        public string TransactionStatus { get; set; }
     }
 
     [System.SerializableAttribute()]
     [XmlTypeAttribute(Namespace="http://www.nrf-arts.org/IXRetail/namespace/")]
     public partial class POSLogTenderControlTransaction {
+        [XmlElementAttribute(Order=0)]
+        public OperatorCommonData OperatorID { get; set; }
+
+        [XmlElementAttribute("TenderPickup", typeof(POSLogTCTenderPickup), Order=1)]
+        [XmlChoiceIdentifierAttribute("ItemsElementName")]
+        public object[] Items { get; set; }
+
+        [XmlElementAttribute("ItemsElementName", Order=2)]
+        [XmlIgnoreAttribute()]
+        public ItemsChoiceType4[] ItemsElementName { get; set; }
     }
 
     [System.SerializableAttribute()]
@@ -307,6 +340,9 @@ namespace Brinofen.Exports.Arts {
     public partial class RetailTransactionTenderChange {
         [XmlElementAttribute(Order=0)]
         public AmountCommonData Amount { get; set; }
+
+        [XmlAttributeAttribute()]
+        public string TenderType { get; set; }
     }
 
     [System.SerializableAttribute()]

@@ -1,6 +1,6 @@
 using Brinofen.BusinessObjects;
-using Brinofen.BusinessObjects.AuditItem;
-using Brinofen.BusinessObjects.AutoNotification;
+using static Brinofen.BusinessObjects.AuditItem;
+using static Brinofen.BusinessObjects.AutoNotification;
 using Brinofen.BusinessObjects.MxEnums;
 using Brinofen.BusinessObjects.Sales;
 using Brinofen.Common;

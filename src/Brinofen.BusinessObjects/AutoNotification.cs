@@ -1,0 +1,10 @@
+namespace Brinofen.BusinessObjects
+{
+    public class AutoNotification
+    {
+        public enum AutoNotificationType
+        {
+            SimpleNotification
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brinofen.BusinessObjects
+{
+    public class PollPos
+    {
+        public long EntityID { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Brinofen.BusinessObjects.Sales
+{
+    public class TransactionPaymentList : List<TransactionPayment>
+    {
+    }
+}

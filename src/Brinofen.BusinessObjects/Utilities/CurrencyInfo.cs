@@ -1,0 +1,9 @@
+namespace Brinofen.BusinessObjects.Utilities
+{
+    public class CurrencyInfo
+    {
+        public long EntityID { get; set; }
+
+        public string CurrencyCode { get; set; }
+    }
+}
