@@ -4,7 +4,8 @@ namespace Brinofen.BusinessObjects
     {
         public enum AutoNotificationType
         {
-            CashierCloseComplete
+            CashierCloseComplete,
+            SimpleNotification
         }
 
         public AutoNotificationType NoticeType { get; set; }

@@ -11,7 +11,7 @@ namespace Brinofen.Services.Sales
         public static List<TransactionPayment> GetByTransactionSummaryId(long transactionSummaryId, IDbTransaction transaction)
         {
             return DataStore.Current.TransactionPayments
-                .Where(p => p.TransactionSummaryId == transactionSummaryId)
+                .Where(p => p.TransactionSummaryID == transactionSummaryId)
                 .Select(p => p.Clone())
                 .ToList();
         }
