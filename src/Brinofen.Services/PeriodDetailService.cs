@@ -1,6 +1,25 @@
+using System;
+using System.Linq;
+using Brinofen.BusinessObjects;
+using Brinofen.Data.Core;
+
 namespace Brinofen.Services
 {
     public class PeriodDetailService
     {
+        public static Period GetForDate(DateTime date)
+        {
+            return DataStore.Current.PeriodDetails.FirstOrDefault(p => p.iPeriodBegin_dt.Date <= date.Date && date.Date <= p.iPeriodEnd_dt.Date);
+        }
+
+        public static DateRange StartDateEndDataByFiscalYearMonthNo(string fiscalYear, int monthNo)
+        {
+            Period[] periods = DataStore.Current.PeriodDetails.Where(p => p.sFiscalYear == fiscalYear && p.MonthNo == monthNo).ToArray();
+            return new DateRange
+            {
+                Start = periods.Min(p => p.iPeriodBegin_dt),
+                End = periods.Max(p => p.iPeriodEnd_dt)
+            };
+        }
     }
 }

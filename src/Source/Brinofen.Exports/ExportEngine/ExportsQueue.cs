@@ -6,7 +6,7 @@ using System.Messaging;
 using RENVATEC.Utilities;
 using Brinofen.BusinessObjects;
 using Brinofen.BusinessObjects.AttributeGroups;
-using Brinofen.BusinessObjects.AuditItem;
+using static Brinofen.BusinessObjects.AuditItem;
 using Brinofen.BusinessObjects.BaseSystem.Rules;
 using Brinofen.BusinessObjects.Enums;
 using Brinofen.BusinessObjects.ExportAndImports;

@@ -1,0 +1,7 @@
+namespace Brinofen.BusinessObjects.Enums
+{
+    public enum EntityType
+    {
+        Entity = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brinofen.Services.Interfaces
+{
+    public interface ITaskController
+    {
+        void ReportProgress(string message);
+    }
+}
