@@ -123,6 +123,12 @@ namespace Brinofen.Data.Core
 
         public List<EntityZone> EntityZones { get; set; } = new List<EntityZone>();
 
+        public List<Brinofen.Inventory.BusinessObjects.StockCountLocation> StockCountLocations { get; set; } = new List<Brinofen.Inventory.BusinessObjects.StockCountLocation>();
+
+        public List<Brinofen.Inventory.BusinessObjects.CountWithCost> CountWithCosts { get; set; } = new List<Brinofen.Inventory.BusinessObjects.CountWithCost>();
+
+        public List<Brinofen.Inventory.BusinessObjects.StockCountEntityItem> StockCountEntityItems { get; set; } = new List<Brinofen.Inventory.BusinessObjects.StockCountEntityItem>();
+
 
         public static DataStore Load(string path)
         {

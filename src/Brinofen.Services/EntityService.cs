@@ -2,11 +2,12 @@ using System;
 using System.Linq;
 using Brinofen.BusinessObjects;
 using Brinofen.Data.Core;
+using Brinofen.Inventory.Services.Interfaces;
 using Brinofen.Services.Interfaces;
 
 namespace Brinofen.Services
 {
-    public class EntityService : IEntityService
+    public class EntityService : IEntityService, IEntityTimeService
     {
         public static Entity GetEntityByEntityID(long entityID, bool includeInactive)
         {
@@ -38,6 +39,11 @@ namespace Brinofen.Services
         Entity IEntityService.GetEntityByEntityID(long entityID, bool includeInactive)
         {
             return GetEntityByEntityID(entityID, includeInactive);
+        }
+
+        DateTime IEntityTimeService.GetLocalEntityTime(long entityID)
+        {
+            return GetLocalEntityTime(entityID);
         }
     }
 }
