@@ -14,6 +14,7 @@ using Brinofen.Data.Core;
 using Brinofen.Exports.Interfaces;
 using Brinofen.Services.BaseSystem.Queues;
 using Brinofen.Services.Interfaces;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Brinofen.Exports.Tests
@@ -79,35 +80,37 @@ namespace Brinofen.Exports.Tests
         {
             DataStore.Current = new DataStore();
             IoC.Reset();
-            RecordingDelivery delivery = new RecordingDelivery();
-            IoC.Register(delivery);
             string folder = Path.Combine(Path.GetTempPath(), "exportsqueue-" + Guid.NewGuid());
-            Seed(new XSLTManager
+            using (PartnerDeliveryTests.PartnerStub partner = new PartnerDeliveryTests.PartnerStub("brinofen", "secret"))
             {
-                Name = "ARTS POSLog",
-                ExportType = "Brinofen.Exports.Arts.ArtsPosExport",
-                ExportMethod = "GetArtsForExport",
-                XSLT = WrapXslt,
-                OutputFolder = folder,
-                FileName = "POSLog_{0}_{1:yyyyMMdd}.xml",
-                DeliveryType = typeof(RecordingDelivery).AssemblyQualifiedName,
-                EndpointAddress = "http://127.0.0.1:1/"
-            });
+                Seed(new XSLTManager
+                {
+                    Name = "ARTS POSLog",
+                    ExportType = "Brinofen.Exports.Arts.ArtsPosExport",
+                    ExportMethod = "GetArtsForExport",
+                    XSLT = WrapXslt,
+                    OutputFolder = folder,
+                    FileName = "POSLog_{0}_{1:yyyyMMdd}.xml",
+                    DeliveryType = "Brinofen.Exports.ExportsDelivery.QUAREBEX.GenericBasicAuthenticationExport",
+                    EndpointAddress = partner.Url + "poslog",
+                    Username = "brinofen",
+                    Password = "secret"
+                });
 
-            RaiseBankClose();
-            XSLTQueueExport message = Assert.Single(Receive());
-            Assert.True(IoC.Resolve<IExportsQueue>().ExecuteExport(message, new SilentTaskController(), QueueNumber));
+                RaiseBankClose();
+                XSLTQueueExport message = Assert.Single(Receive());
+                Assert.True(IoC.Resolve<IExportsQueue>().ExecuteExport(message, new SilentTaskController(), QueueNumber));
 
-            XSLTQueueExport row = Assert.Single(DataStore.Current.XSLTQueueExports);
-            Assert.Equal(string.Empty, row.Comment);
-            Assert.Equal((short)QueueExportStatus.Complete, row.Status);
-            string fileName = Path.Combine(folder, "POSLog_0101_20240315.xml");
-            XElement root = XDocument.Load(fileName).Root;
-            Assert.Equal("Export", root.Name.LocalName);
-            Assert.StartsWith("POSLog", root.Elements().Single().Name.LocalName);
-            Assert.Equal(fileName, delivery.FileName);
-            Assert.Equal("0101", delivery.StoreNumber);
-            Assert.Equal("http://127.0.0.1:1/", delivery.EndpointAddress);
+                XSLTQueueExport row = Assert.Single(DataStore.Current.XSLTQueueExports);
+                Assert.Equal(string.Empty, row.Comment);
+                Assert.Equal((short)QueueExportStatus.Complete, row.Status);
+                XElement root = XDocument.Load(Path.Combine(folder, "POSLog_0101_20240315.xml")).Root;
+                Assert.Equal("Export", root.Name.LocalName);
+                Assert.StartsWith("POSLog", root.Elements().Single().Name.LocalName);
+                JToken request = Assert.Single(partner.Requests());
+                Assert.Equal("/poslog", (string)request["path"]);
+                Assert.Contains("POSLog", (string)request["body"]);
+            }
         }
 
         [Fact]
@@ -218,27 +221,6 @@ namespace Brinofen.Exports.Tests
         {
             public void ReportProgress(string message)
             {
-            }
-        }
-
-        private class RecordingDelivery : IWebServiceDelivery
-        {
-            public string FileName { get; private set; }
-
-            public string EndpointAddress { get; private set; }
-
-            public string StoreNumber { get; private set; }
-
-            public void DeliveryFile(long entityID, string fileName, string endpointAddress, string clientCertificate, string partnerId, string username, string password, string storeNumber)
-            {
-                FileName = fileName;
-                EndpointAddress = endpointAddress;
-                StoreNumber = storeNumber;
-            }
-
-            public void DeliverStream(string fileName, Stream stream, string endpointAddress, string clientCertificate, string partnerId, string password)
-            {
-                throw new NotSupportedException();
             }
         }
     }

@@ -152,7 +152,7 @@ namespace Brinofen.Exports.Tests
             return XDocument.Parse((string)request["body"]).Root.Element(Soap + "Body").Elements().Single();
         }
 
-        private sealed class PartnerStub : IDisposable
+        internal sealed class PartnerStub : IDisposable
         {
             private static readonly HttpClient Client = new HttpClient();
             private readonly Process _process;
