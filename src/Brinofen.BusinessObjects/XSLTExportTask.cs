@@ -59,5 +59,12 @@ namespace Brinofen.BusinessObjects
 
         [XmlIgnore]
         public List<ValidationResult> ValidationResults { get; set; } = new List<ValidationResult>();
+
+        public XSLTExportTask Clone()
+        {
+            XSLTExportTask copy = (XSLTExportTask)MemberwiseClone();
+            copy.ValidationResults = new List<ValidationResult>();
+            return copy;
+        }
     }
 }

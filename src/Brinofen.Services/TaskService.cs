@@ -1,7 +1,5 @@
 using System.Data;
-using System.IO;
 using System.Linq;
-using System.Xml.Serialization;
 using Brinofen.BusinessObjects;
 using Brinofen.BusinessObjects.ExportAndImports;
 using Brinofen.Data.Core;
@@ -13,13 +11,13 @@ namespace Brinofen.Services
         public static XSLTExportTask GetXSLTExportTask(long taskNameId)
         {
             XSLTExportTask task = DataStore.Current.XSLTExportTasks.FirstOrDefault(t => t.TaskNameId == taskNameId);
-            return task != null ? Copy(task) : null;
+            return task != null ? task.Clone() : null;
         }
 
         public static XSLTExportTaskList ListXSLTExportByQueueMessageType(short queueMessageType)
         {
             XSLTExportTaskList list = new XSLTExportTaskList();
-            list.AddRange(DataStore.Current.XSLTExportTasks.Where(t => t.QueueMessageType == queueMessageType).Select(Copy));
+            list.AddRange(DataStore.Current.XSLTExportTasks.Where(t => t.QueueMessageType == queueMessageType).Select(t => t.Clone()));
             return list;
         }
 
@@ -50,16 +48,6 @@ namespace Brinofen.Services
             DataSet dataSet = new DataSet();
             dataSet.Tables.Add(table);
             return dataSet;
-        }
-
-        private static XSLTExportTask Copy(XSLTExportTask task)
-        {
-            XmlSerializer serializer = new XmlSerializer(typeof(XSLTExportTask));
-            using (StringWriter writer = new StringWriter())
-            {
-                serializer.Serialize(writer, task);
-                return (XSLTExportTask)serializer.Deserialize(new StringReader(writer.ToString()));
-            }
         }
     }
 }
