@@ -1,6 +1,8 @@
 // Stand-in for System.Messaging (Microsoft Message Queuing, MSMQ, a Windows server that cannot run here):
-// message queues kept per path inside the process. A sent message's body is written by its formatter and
-// read back on receive; Receive returns the highest priority first, then in arrival order.
+// each queue path is a folder under MSMQ_ROOT (by default brinofen-msmq under the system temp folder) holding
+// one file per message, so a message outlives the process that sent it. A sent message's body is written by
+// its formatter and read back on receive; Receive returns the highest priority first, then in arrival order,
+// and deletes the message's file.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -97,7 +99,8 @@ namespace System.Messaging
 
     public class MessageQueue : IDisposable
     {
-        private static readonly Dictionary<string, List<Message>> Queues = new Dictionary<string, List<Message>>(StringComparer.OrdinalIgnoreCase);
+        private static readonly object Sync = new object();
+        private static long _lastTicks;
 
         public MessageQueue(string path)
         {
@@ -113,37 +116,35 @@ namespace System.Messaging
         {
             Message message = obj as Message ?? new Message(obj, Formatter);
             message.Formatter.Write(message, message.Body);
-            Message sent = new Message { BodyStream = message.BodyStream, Label = message.Label, Priority = message.Priority };
-            List<Message> messages = Messages;
-            lock (messages)
+            lock (Sync)
             {
-                messages.Add(sent);
-                Monitor.PulseAll(messages);
+                _lastTicks = Math.Max(DateTime.UtcNow.Ticks, _lastTicks + 1);
+                string file = System.IO.Path.Combine(Folder, string.Format("{0}-{1:D19}-{2:N}", MessagePriority.Highest - message.Priority, _lastTicks, Guid.NewGuid()));
+                File.WriteAllBytes(file + ".tmp", ((MemoryStream)message.BodyStream).ToArray());
+                File.Move(file + ".tmp", file + ".msg");
             }
         }
 
         public Message Receive()
         {
-            List<Message> messages = Messages;
-            lock (messages)
+            lock (Sync)
             {
-                while (messages.Count == 0)
+                string file;
+                while ((file = Files().FirstOrDefault()) == null)
                 {
-                    Monitor.Wait(messages);
+                    Monitor.Wait(Sync, 100);
                 }
-                Message message = messages.OrderByDescending(m => m.Priority).First();
-                messages.Remove(message);
-                message.Formatter = Formatter;
+                Message message = Read(file);
+                File.Delete(file);
                 return message;
             }
         }
 
         public Message[] GetAllMessages()
         {
-            List<Message> messages = Messages;
-            lock (messages)
+            lock (Sync)
             {
-                return messages.OrderByDescending(m => m.Priority).ToArray();
+                return Files().Select(Read).ToArray();
             }
         }
 
@@ -151,21 +152,29 @@ namespace System.Messaging
         {
         }
 
-        private List<Message> Messages
+        private string Folder
         {
             get
             {
-                lock (Queues)
+                string name = Path.ToLowerInvariant();
+                foreach (char invalid in System.IO.Path.GetInvalidFileNameChars().Concat(new[] { '\\' }))
                 {
-                    List<Message> messages;
-                    if (!Queues.TryGetValue(Path, out messages))
-                    {
-                        messages = new List<Message>();
-                        Queues.Add(Path, messages);
-                    }
-                    return messages;
+                    name = name.Replace(invalid, '_');
                 }
+                string root = Environment.GetEnvironmentVariable("MSMQ_ROOT") ?? System.IO.Path.Combine(System.IO.Path.GetTempPath(), "brinofen-msmq");
+                return Directory.CreateDirectory(System.IO.Path.Combine(root, name.TrimStart('.', '_'))).FullName;
             }
+        }
+
+        private IEnumerable<string> Files()
+        {
+            return Directory.GetFiles(Folder, "*.msg").OrderBy(System.IO.Path.GetFileName, StringComparer.Ordinal);
+        }
+
+        private Message Read(string file)
+        {
+            MessagePriority priority = MessagePriority.Highest - int.Parse(System.IO.Path.GetFileName(file).Split('-')[0]);
+            return new Message { BodyStream = new MemoryStream(File.ReadAllBytes(file)), Formatter = Formatter, Priority = priority };
         }
     }
 }
