@@ -92,8 +92,6 @@ namespace System.Messaging
 
         public XmlMessageFormatter Formatter { get; set; }
 
-        public string Label { get; set; }
-
         public MessagePriority Priority { get; set; }
     }
 

@@ -87,7 +87,7 @@ namespace Brinofen.Data.Core
 
         public List<Translation> Translations { get; set; } = new List<Translation>();
 
-        public List<Brinofen.QUAREBEX.BusinessObjects.OffsiteLocation> OffsiteLocations { get; set; } = new List<Brinofen.QUAREBEX.BusinessObjects.OffsiteLocation>();
+        public List<Brinofen.Administration.BusinessObjects.Export.OffsiteSalesLocationExportData> OffsiteLocations { get; set; } = new List<Brinofen.Administration.BusinessObjects.Export.OffsiteSalesLocationExportData>();
 
         public List<GLAccount> GLAccounts { get; set; } = new List<GLAccount>();
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Brinofen.Administration.BusinessObjects.Export;
 using Brinofen.Data.Core;
 using Brinofen.QUAREBEX.BusinessObjects;
 using Brinofen.QUAREBEX.BusinessObjects.Reporting;
@@ -69,9 +70,10 @@ namespace Brinofen.QUAREBEX.Services
             return DataStore.Current.Customers.Where(c => c.EntityID == entityID).ToList();
         }
 
-        public static List<OffsiteLocation> GetOffsiteLocations(long entityID)
+        public static List<OffsiteSalesLocationExportData> GetOffsiteLocations(long entityID)
         {
-            return DataStore.Current.OffsiteLocations.Where(l => l.EntityID == entityID).ToList();
+            string storeNumber = EntityService.GetStoreNumberByEntityID(entityID);
+            return DataStore.Current.OffsiteLocations.Where(l => l.StoreNumber == storeNumber).ToList();
         }
     }
 }

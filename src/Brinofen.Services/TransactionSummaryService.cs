@@ -13,7 +13,10 @@ namespace Brinofen.Services
         {
             return new TransactionSummaryTotal
             {
-                Transactions = DataStore.Current.TransactionSummaries.Count(t => t.EntityID == entityID && t.BusinessDay.Date >= startDate.Date && t.BusinessDay.Date <= endDate.Date)
+                Transactions = DataStore.Current.ArtsTransactionSummaries
+                    .Where(t => t.EntityID == entityID && string.IsNullOrEmpty(t.ControlTransaction))
+                    .Select(t => (t.BusinessDay ?? MXDayService.GetCalendarDayForTradingTime(entityID, t.TransactionDate)).Date)
+                    .Count(day => day >= startDate.Date && day <= endDate.Date)
             };
         }
 

@@ -83,10 +83,8 @@ namespace Brinofen.Services
                 case "businessday":
                 case "applydate":
                     return businessDay;
-                case "startdate":
                 case "appliedonorafter":
                     return task.ExportStartDate;
-                case "enddate":
                 case "appliedonorbefore":
                     return task.ExportEndDate;
                 case "xsltmanagerid":

@@ -71,7 +71,7 @@ namespace Brinofen.Exports.Tests
             store.OnAccountSalePayments.Add(new OnAccountSalePayment { Id = 501, OnAccountSaleId = 400, TransactionControlInfoId = 600, AppliedAmount = 50, CheckNumber = "1234",
                 CreatedTimestamp = Day.AddHours(14.5), TransactionPettyCashId = 22 });
 
-            store.TransactionControlInfos.Add(new TransactionControlInfo { EntityID = EntityId, BusinessDay = Day, ControlInfo = "TaxReportCategory", OtherInfo1 = "STATE", OtherInfo2 = "Food", ControlInfoCount = 10, ControlInfoAmount = 100 });
+            store.TransactionControlInfos.Add(new TransactionControlInfo { EntityID = EntityId, BusinessDay = Day, ControlInfo = "TaxReportCategory", OtherInfo1 = "STATE", OtherInfo2 = "Food", ControlInfoCount = 10.25m, ControlInfoAmount = 100 });
             store.TransactionControlInfos.Add(new TransactionControlInfo { EntityID = EntityId, BusinessDay = Day, ControlInfo = "TaxReportCategory", OtherInfo1 = "STATE", OtherInfo2 = "Food", ControlInfoCount = 5, ControlInfoAmount = 50 });
             store.TransactionControlInfos.Add(new TransactionControlInfo { EntityID = EntityId, BusinessDay = Day, ControlInfo = "TaxExemptSales", OtherInfo1 = "STATE", OtherInfo2 = "Food", ControlInfoCount = 1, ControlInfoAmount = 120 });
         }
@@ -154,7 +154,7 @@ namespace Brinofen.Exports.Tests
             Assert.Equal(new[] { "TOTAL", "EXEMPT" }, All(doc, "//q:SalesTaxInfo/q:SalesTaxDetailInfo/q:TaxType"));
             Assert.Equal("STATE", One(doc, "//q:SalesTaxDetailInfo[q:TaxType='TOTAL']/q:TotalSalesAmount"));
             Assert.Equal(150m, Dec(doc, "//q:SalesTaxDetailInfo[q:TaxType='TOTAL']/q:NetSales"));
-            Assert.Equal(15m, Dec(doc, "//q:SalesTaxDetailInfo[q:TaxType='TOTAL']/q:NetTax"));
+            Assert.Equal(15.25m, Dec(doc, "//q:SalesTaxDetailInfo[q:TaxType='TOTAL']/q:NetTax"));
             Assert.Equal(120m, Dec(doc, "//q:SalesTaxDetailInfo[q:TaxType='EXEMPT']/q:TaxExemptAmount/following-sibling::q:NetSales"));
         }
 

@@ -3,6 +3,7 @@ using System.Linq;
 using Brinofen.BusinessObjects;
 using Brinofen.BusinessObjects.BaseSystem.Rules;
 using Brinofen.BusinessObjects.ExportAndImports;
+using Brinofen.BusinessObjects.Reporting.Exports;
 using Brinofen.Common;
 using Brinofen.Data.Core;
 using Brinofen.Exports.ExportRules.KFCUK;
@@ -45,9 +46,12 @@ namespace Brinofen.Exports.Tests
         {
             DataStore.Current = new DataStore();
             AddGroup(1, 0, "ARTS", typeof(ARTSExportValidationRuleGroup));
-            DataStore.Current.TransactionSummaries.Add(new TransactionSummary { EntityID = EntityId, BusinessDay = Today.AddDays(-5) });
+            DataStore.Current.MxDays.Add(new MxDay { EntityID = EntityId, CalendarDay = Today.AddDays(-5), DayOpen = Today.AddDays(-5).AddHours(6), DayClose = Today.AddDays(-4).AddHours(4) });
+            DataStore.Current.ArtsTransactionSummaries.Add(new ArtsTransactionSummary { EntityID = EntityId, TransactionDate = Today.AddDays(-4).AddHours(1) });
+            DataStore.Current.ArtsTransactionSummaries.Add(new ArtsTransactionSummary { EntityID = EntityId, BusinessDay = Today.AddDays(-2), ControlTransaction = "CashIn" });
 
             Assert.Equal(new[] { "No Transaction." }, Validate("ARTS", Today.AddDays(-2), Today.AddDays(-1)));
+            Assert.Equal(new[] { "No Transaction." }, Validate("ARTS", Today.AddDays(-4), Today.AddDays(-4)));
             Assert.Empty(Validate("ARTS", Today.AddDays(-6), Today.AddDays(-5)));
         }
 

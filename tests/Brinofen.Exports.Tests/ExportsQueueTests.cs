@@ -74,12 +74,10 @@ namespace Brinofen.Exports.Tests
             IoC.Resolve<IExportsQueue>().SendQueueMessage((short)EventDrivenType.CLOSEBANK, EntityId, BusinessDay);
         }
 
-        // Needs issue 3 (ArtsPosExport) merged.
         [Fact]
         public void BankCloseQueuesOneMessageThatExportsDeliversAndCompletes()
         {
             DataStore.Current = new DataStore();
-            IoC.Reset();
             string folder = Path.Combine(Path.GetTempPath(), "exportsqueue-" + Guid.NewGuid());
             using (PartnerDeliveryTests.PartnerStub partner = new PartnerDeliveryTests.PartnerStub("brinofen", "secret"))
             {
@@ -117,7 +115,6 @@ namespace Brinofen.Exports.Tests
         public void FailingExportWaitsWithDoublingBackOffThenFailsAfterLastRetry()
         {
             DataStore.Current = new DataStore();
-            IoC.Reset();
             Seed(MissingExport());
             IExportsQueue exportsQueue = IoC.Resolve<IExportsQueue>();
             RaiseBankClose();
@@ -145,7 +142,6 @@ namespace Brinofen.Exports.Tests
         public void FailedValidationBeforeQueueingSkipsTheMessageAndAuditsTheBankClose()
         {
             DataStore.Current = new DataStore();
-            IoC.Reset();
             XSLTExportTask task = Seed(MissingExport());
             DataStore.Current.MxDays.Add(new MxDay { EntityID = EntityId, CalendarDay = BusinessDay, DayOpen = BusinessDay.AddHours(6), DayClose = DateTime.Now.AddDays(1) });
             DataStore.Current.RuleGroupDefinitions.Add(new RuleGroupDefinition { Module = RuleModule.Exports, Name = "DailyExportValidationRuleGroup", ClassName = "Brinofen.Exports.ExportRules.KFCUK.DailyExportValidationRuleGroup" });
@@ -164,7 +160,6 @@ namespace Brinofen.Exports.Tests
         public void OverwritePushesTheWaitingMessageBackInsteadOfAddingOne()
         {
             DataStore.Current = new DataStore();
-            IoC.Reset();
             XSLTExportTask task = Seed(MissingExport());
             task.OverwriteQueueMessage = true;
             task.QueueMessageDelay = 300;
@@ -184,7 +179,6 @@ namespace Brinofen.Exports.Tests
         public void ProcessDelayMessageSendsAWaitingMessageThatIsDue()
         {
             DataStore.Current = new DataStore();
-            IoC.Reset();
             XSLTExportTask task = Seed(MissingExport());
             task.QueueMessageDelay = 300;
             IExportsQueue exportsQueue = IoC.Resolve<IExportsQueue>();

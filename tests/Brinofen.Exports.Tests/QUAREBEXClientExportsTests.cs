@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
+using Brinofen.Administration.BusinessObjects.Export;
 using Brinofen.BusinessObjects;
 using Brinofen.BusinessObjects.CashManagement;
 using Brinofen.Data.Core;
@@ -141,8 +142,8 @@ namespace Brinofen.Exports.Tests
             DataStore.Current.Customers.Add(new Customer { Id = 42, EntityID = 1, CustomerName = "Old Client", CustomerStatus = Customer.ECustomerStatus.Inactive });
             DataStore.Current.Customers.Add(new Customer { Id = 43, EntityID = 1, CustomerName = "Systematic Cust - Outside Sls", CustomerStatus = Customer.ECustomerStatus.Active });
             DataStore.Current.Customers.Add(new Customer { Id = 44, EntityID = 2, CustomerName = "Other Store", CustomerStatus = Customer.ECustomerStatus.Active });
-            DataStore.Current.OffsiteLocations.Add(new OffsiteLocation { InformAccountID = 501, EntityID = 1, Name = "Stadium", Address1 = "1 Park Rd", City = "Springfield", State = "IL", ZipCode = "62701", Active = true });
-            DataStore.Current.OffsiteLocations.Add(new OffsiteLocation { InformAccountID = 502, EntityID = 1, Name = "Closed Kiosk", Active = false });
+            DataStore.Current.OffsiteLocations.Add(new OffsiteSalesLocationExportData { InformAccountID = 501, StoreNumber = "0101", Name = "Stadium", Address1 = "1 Park Rd", City = "Springfield", State = "IL", ZipCode = "62701", Active = true });
+            DataStore.Current.OffsiteLocations.Add(new OffsiteSalesLocationExportData { InformAccountID = 502, StoreNumber = "0101", Name = "Closed Kiosk", Active = false });
 
             var config = Read<ConfigDataType>(OnAccountCustomers.Export(1));
 

@@ -18,7 +18,6 @@ namespace Brinofen.Exports.Tests
         private static void Seed()
         {
             DataStore.Current = new DataStore();
-            IoC.Reset();
             DataStore.Current.Entities.Add(new Entity { EntityID = EntityId, Entity = "Market Square", StoreNumber = "0404" });
         }
 

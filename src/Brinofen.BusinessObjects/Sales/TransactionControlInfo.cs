@@ -14,7 +14,7 @@ namespace Brinofen.BusinessObjects.Sales
 
         public string OtherInfo2 { get; set; }
 
-        public int ControlInfoCount { get; set; }
+        public decimal? ControlInfoCount { get; set; }
 
         public decimal ControlInfoAmount { get; set; }
     }

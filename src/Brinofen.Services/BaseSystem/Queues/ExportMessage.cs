@@ -23,7 +23,6 @@ namespace Brinofen.Services.BaseSystem.Queues
             {
                 Message message = new Message(_queueExport, new XmlMessageFormatter(new[] { typeof(XSLTQueueExport) }));
                 message.Priority = priority;
-                message.Label = _queueExport.EventDrivenTypeDescription;
                 queue.Send(message);
             }
         }
