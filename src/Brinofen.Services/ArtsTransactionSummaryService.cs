@@ -11,8 +11,16 @@ namespace Brinofen.Services
     {
         public ArtsTransactionSummaryList GetTransactionSummaryByEntityAndDates(long entityID, DateTime businessDay)
         {
-            return ToList(DataStore.Current.ArtsTransactionSummaries.Where(t => t.EntityID == entityID && string.IsNullOrEmpty(t.ControlTransaction)
-                && (t.BusinessDay ?? MXDayService.GetCalendarDayForTradingTime(entityID, t.TransactionDate)).Date == businessDay.Date));
+            return ToList(GetSalesByBusinessDays(entityID, businessDay, businessDay));
+        }
+
+        public static IEnumerable<ArtsTransactionSummary> GetSalesByBusinessDays(long entityID, DateTime startDate, DateTime endDate)
+        {
+            return DataStore.Current.ArtsTransactionSummaries.Where(t => t.EntityID == entityID && string.IsNullOrEmpty(t.ControlTransaction)).Where(t =>
+            {
+                DateTime businessDay = (t.BusinessDay ?? MXDayService.GetCalendarDayForTradingTime(entityID, t.TransactionDate)).Date;
+                return businessDay >= startDate.Date && businessDay <= endDate.Date;
+            });
         }
 
         public ArtsTransactionSummaryList GetTransactionSummaryByHighwatermark(long entityID, DateTime tradingDayClose, long xsltManagerID)

@@ -13,10 +13,7 @@ namespace Brinofen.Services
         {
             return new TransactionSummaryTotal
             {
-                Transactions = DataStore.Current.ArtsTransactionSummaries
-                    .Where(t => t.EntityID == entityID && string.IsNullOrEmpty(t.ControlTransaction))
-                    .Select(t => (t.BusinessDay ?? MXDayService.GetCalendarDayForTradingTime(entityID, t.TransactionDate)).Date)
-                    .Count(day => day >= startDate.Date && day <= endDate.Date)
+                Transactions = ArtsTransactionSummaryService.GetSalesByBusinessDays(entityID, startDate, endDate).Count()
             };
         }
 
