@@ -99,10 +99,12 @@ namespace Brinofen.Exports.Tests
             cheese.ModifierParentID = 2;
             cheese.ModifierId = 4;
             var first = Transaction(101, 5001, 10);
+            first.ClerkID = 12;
             Payment(1, 101, "Cash", "Cash", 20m);
             Payment(2, 101, "Cash", "Cash", -9m);
             Item(5, 102, "Burger", 2, 8.80m, 8.00m);
             var second = Transaction(102, 5002, 11);
+            second.ClerkIDName = "34, Bob";
             Payment(3, 102, "CreditDebit", "Visa", 8.80m);
             DataStore.Current.TransactionDiscounts.Add(new TransactionDiscount { TransactionDiscountID = 1, TransactionSummaryID = 102, TransactionSalesItemID = 5, Amount = 1m, Description = "Staff", AuthoriserID = 77, AuthoriserName = "Mia" });
 
@@ -112,6 +114,7 @@ namespace Brinofen.Exports.Tests
             XElement[] transactions = posLog.Elements(A + "Transaction").ToArray();
             Assert.Equal(new[] { "5001", "5002" }, transactions.Select(t => t.Element(A + "SequenceNumber").Value));
             Assert.Equal("USD", transactions[0].Element(A + "CurrencyCode").Value);
+            Assert.Equal(new[] { "12", "34" }, transactions.Select(t => t.Element(A + "OperatorID").Attribute("WorkerID").Value));
 
             XElement[] firstSales = Sales(transactions[0]);
             Assert.Equal(2, firstSales.Length);

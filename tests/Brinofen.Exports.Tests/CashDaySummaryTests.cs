@@ -30,8 +30,9 @@ namespace Brinofen.Exports.Tests
             store.Configurations.Add(new Configuration { Name = "CashShowRounding", EntityID = EntityId, Value = showRounding ? "1" : "0" });
             store.BankingSettings.Add(new BankingSettings { EntityID = EntityId, Description = smartSafe ? "QUAREBEX Smart Safe" : "Standard" });
             store.BankingCloses.Add(new BankingClose { EntityID = EntityId, BankingDate = Day, Authorised = authorised, Comments = "Short <5> & over" });
-            store.BankingDepositInfos.Add(new BankingDepositInfo { EntityID = EntityId, BusinessDay = Day, Sequence = 1, Deposit = 500, Manager1 = "Ann" });
-            store.BankingDepositInfos.Add(new BankingDepositInfo { EntityID = EntityId, BusinessDay = Day, Sequence = 2, Deposit = 250, Manager1 = "Bob" });
+            store.BankingDepositInfos.Add(new BankingDepositInfo { EntityID = EntityId, BusinessDay = Day, Sequence = 1, Deposit = 500, Manager1 = "Ann", Deposited = true });
+            store.BankingDepositInfos.Add(new BankingDepositInfo { EntityID = EntityId, BusinessDay = Day, Sequence = 2, Deposit = 250, Manager1 = "Bob", Deposited = true });
+            store.BankingDepositInfos.Add(new BankingDepositInfo { EntityID = EntityId, BusinessDay = Day, Sequence = 3, Deposit = 90, Manager1 = "Cy" });
             store.BankingDeposits.Add(new BankingDeposit { EntityID = EntityId, BusinessDay = Day, BankingID = 77, AutoBillAmount = 300, ManualCashAmount = 20, ManualCheckAmount = 15, AchAmount = 9 });
             store.BankingDeposits.Add(new BankingDeposit { EntityID = EntityId, BusinessDay = Day, BankingID = 77, AutoBillAmount = 100 });
             store.BankingDepositAches.Add(new BankingDepositAch { EntityID = EntityId, BusinessDay = Day, VendorDescription = "Armored car", VendorAmount = 9 });
@@ -156,6 +157,22 @@ namespace Brinofen.Exports.Tests
             Assert.Equal(150m, Dec(doc, "//q:SalesTaxDetailInfo[q:TaxType='TOTAL']/q:NetSales"));
             Assert.Equal(15.25m, Dec(doc, "//q:SalesTaxDetailInfo[q:TaxType='TOTAL']/q:NetTax"));
             Assert.Equal(120m, Dec(doc, "//q:SalesTaxDetailInfo[q:TaxType='EXEMPT']/q:TaxExemptAmount/following-sibling::q:NetSales"));
+        }
+
+        [Fact]
+        public void CreditAppliedWithoutItsCreditPaymentInTheShiftStillExports()
+        {
+            Seed(false, true, false);
+            DataStore store = DataStore.Current;
+            store.OnAccountTransactionControlInfos.Single().IsCreditCreated = true;
+            store.CustomerOnAccountBalanceEvents.Add(new CustomerOnAccountBalanceEvent { CustomerId = 300, TransactionControlInfoId = 600, Type = OnAccountBalanceEventType.CustomerCreditApplied, AppliedAmount = 5 });
+            store.CustomerCredits.Add(new Brinofen.QUAREBEX.BusinessObjects.Reporting.CustomerCredit { EntityID = EntityId, BusinessDay = Day, CustomerId = 300, CustomerName = "Acme",
+                TransactionControlInfoId = 700, ClerkId = 11, CurrentShiftNumber = 1, ControlInfo = "OPShift Collected Sale Cash", AppliedAmount = 8 });
+            var doc = Export();
+
+            var customer = doc.SelectSingleNode("//q:CashierDetailInfo[q:Name='Alice']/q:ShiftSalesDetailInfo[q:ShiftNumber='1']/q:CustomerSales", _ns);
+            Assert.Equal(new[] { "501", "700" }, All(customer, "q:CustomerPayment/q:PaymentID"));
+            Assert.Equal(new[] { 55m, 8m }, All(customer, "q:CustomerPayment/q:TotalPaymentAmount").Select(XmlConvert.ToDecimal));
         }
 
         [Fact]

@@ -156,11 +156,18 @@ namespace Brinofen.Exports.Tests
             Assert.Contains("Business day is not closed yet", Assert.Single(DataStore.Current.AuditItems).LogMessage);
         }
 
-        [Fact]
-        public void OverwritePushesTheWaitingMessageBackInsteadOfAddingOne()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void OverwritePushesTheWaitingMessageBackInsteadOfAddingOne(bool periodRange)
         {
             DataStore.Current = new DataStore();
             XSLTExportTask task = Seed(MissingExport());
+            if (periodRange)
+            {
+                DataStore.Current.Periods.Add(new Period { sFiscalYear = 2024, MonthNo = 3, iPeriodBegin_dt = new DateTime(2024, 3, 11), iPeriodEnd_dt = new DateTime(2024, 3, 24) });
+                task.ExportDateRangeType = (short)ExportDateRange.PreviousPeriod;
+            }
             task.OverwriteQueueMessage = true;
             task.QueueMessageDelay = 300;
             RaiseBankClose();
@@ -188,8 +195,11 @@ namespace Brinofen.Exports.Tests
             Assert.Empty(Receive());
 
             row.TimeToExport = DateTime.Now.AddSeconds(-1);
+            XSLTQueueExport orphan = new XSLTQueueExport { XSLTQueueExportID = 50, XSLTExportTaskID = 99, EntityID = EntityId, Status = (short)QueueExportStatus.Waiting, TimeToExport = row.TimeToExport };
+            DataStore.Current.XSLTQueueExports.Insert(0, orphan);
             exportsQueue.ProcessDelayMessage();
 
+            Assert.Equal((short)QueueExportStatus.Failed, orphan.Status);
             Assert.Equal((short)QueueExportStatus.Pending, row.Status);
             Assert.Equal(row.XSLTQueueExportID, Assert.Single(Receive()).XSLTQueueExportID);
         }

@@ -48,6 +48,7 @@ namespace Brinofen.Exports.Tests
             rows.Add(new ProductMixAdditionalInfo { EntityID = 1, BusinessDate = Day, ItemCode = "Undefined", SoldCount = 9 });
             rows.Add(new ProductMixAdditionalInfo { EntityID = 1, BusinessDate = Day, ItemCode = "300", Brand = "Dwarf House", SoldCount = 9 });
             rows.Add(new ProductMixAdditionalInfo { EntityID = 1, BusinessDate = Day, ItemCode = "400" });
+            rows.Add(new ProductMixAdditionalInfo { EntityID = 1, BusinessDate = Day, ItemCode = "700", Description = "Shake", SoldUnitPrice = 2, RefundCount = 3 });
             rows.Add(new ProductMixAdditionalInfo { EntityID = 1, BusinessDate = Day.AddDays(1), ItemCode = "500", SoldCount = 9 });
             rows.Add(new ProductMixAdditionalInfo { EntityID = 2, BusinessDate = Day, ItemCode = "600", SoldCount = 9 });
 
@@ -56,9 +57,9 @@ namespace Brinofen.Exports.Tests
             Assert.Equal("0101", productMix.LocationNumber);
             Assert.Equal(Day, productMix.BusinessDate);
             var lines = productMix.ProductMixInfo;
-            Assert.Equal(new[] { "100/POS", "100/MANUAL", "200/POS" }, lines.Select(l => l.ItemID + "/" + l.ItemSalesSource));
-            Assert.Equal(new[] { "2", "0", "0" }, lines.Select(l => l.RefundCount));
-            Assert.Equal("5", lines[0].SoldCount);
+            Assert.Equal(new[] { "100/POS", "100/MANUAL", "200/POS", "700/POS" }, lines.Select(l => l.ItemID + "/" + l.ItemSalesSource));
+            Assert.Equal(new[] { "2", "0", "0", "3" }, lines.Select(l => l.RefundCount));
+            Assert.Equal(new[] { "5", "0", "4", "0" }, lines.Select(l => l.SoldCount));
             Assert.Equal("1", lines[0].WasteCount);
             Assert.Equal(3.5m, lines[0].UnitPrice);
             Assert.Equal("2", lines[1].PromotionalCount);

@@ -14,6 +14,8 @@ namespace Brinofen.BusinessObjects.Cash
         public decimal Deposit { get; set; }
 
         public string Manager1 { get; set; }
+
+        public bool Deposited { get; set; }
     }
 
     public class BankingDepositInfoList : List<BankingDepositInfo>

@@ -499,7 +499,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
 
                             //capture credit used
                             if (creditList.Any() && customerPaymentList.Any()) {
-                                var customerPayment = customerPaymentList.First(x => x.PaymentID == creditList.First().TransactionControlInfo.Id.ToString()
+                                var customerPayment = customerPaymentList.FirstOrDefault(x => x.PaymentID == creditList.First().TransactionControlInfo.Id.ToString()
                                     && x.PaymentAllocation == null && x.OverpaymentAmount == overpaymentAmount);
                                 customerPaymentList.Remove(customerPayment); //remove from list
                             }

@@ -12,7 +12,7 @@ namespace Brinofen.Services.Cash
         {
             BankingDepositInfoList list = new BankingDepositInfoList();
             list.AddRange(DataStore.Current.BankingDepositInfos
-                .Where(d => d.EntityID == entityId && d.BusinessDay.Date == businessDay.Date)
+                .Where(d => d.EntityID == entityId && d.BusinessDay.Date == businessDay.Date && d.Deposited == deposited)
                 .OrderBy(d => d.Sequence));
             return list;
         }

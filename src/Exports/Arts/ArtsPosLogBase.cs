@@ -968,7 +968,7 @@ namespace Brinofen.Exports.Arts
             var completeTime = new DateTime(pollStart.Year, pollStart.Month, pollStart.Day, pollStart.Hour, pollStart.Minute, pollStart.Second);
             var batch = new POSLogBatch
             {
-                BatchID = string.Format("{0}ARTSPOSLOG{1}{2}", _entity.StoreNumber, start.ToString("yyyy-MM-ddThh:mm:ss"), end.ToString("yyyy-MM-ddThh:mm:ss")),
+                BatchID = string.Format("{0}ARTSPOSLOG{1}{2}", _entity.StoreNumber, start.ToString("yyyy-MM-ddTHH:mm:ss"), end.ToString("yyyy-MM-ddTHH:mm:ss")),
                 BusinessUnit = new BusinessUnitCommonData {Value = _entity.StoreNumber},
                 FirstTransactionTimestamp = FirstTransactionTime,
                 FirstTransactionTimestampSpecified = true,
@@ -1029,6 +1029,10 @@ namespace Brinofen.Exports.Arts
                 {
                     _clerkId = transactionSummary.ClerkID.Value.ToString();
                 }
+                else
+                {
+                    _clerkId = "0";
+                }
 
                 var index = transactionSummary.ClerkIDName.IndexOf(',');
                 if (index > 0)
@@ -1073,8 +1077,8 @@ namespace Brinofen.Exports.Arts
                                                          OperatorType = operatorType
                                                      }
                                              };
-                transaction.CurrencyCode = _currency.CurrencyCode;
             }
+            transaction.CurrencyCode = _currency.CurrencyCode;
             return transaction;
         }
 

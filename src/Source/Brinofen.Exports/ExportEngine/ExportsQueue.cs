@@ -80,6 +80,12 @@ namespace Brinofen.Exports.ExportsQueue {
                 exportEntities.Add(queueExport.EntityID);
 
                 XSLTExportTask task = TaskService.GetXSLTExportTask(queueExport.XSLTExportTaskID);
+                if (task == null) {
+                    queueExport.Status = (short)QueueExportStatus.Failed;
+                    queueExport.Comment = string.Format("Export task {0} not found.", queueExport.XSLTExportTaskID);
+                    XSLTQueueExportService.Update(queueExport);
+                    return false;
+                }
                 // for export with start and end date, run just once.
                 task.ExportMissingDays = false;
                 // for export at this queue number, run just once.
@@ -179,12 +185,13 @@ namespace Brinofen.Exports.ExportsQueue {
             bool addedOrUpdated;
             if (task.OverwriteQueueMessage) {
                 XSLTQueueExport existingExport = XSLTQueueExportService.ListPendingQueueExport(task.TaskNameId, entityId, businessDay).FirstOrDefault(x =>
-                    x.BusinessDay.Date == businessDay.Date && x.StartDate.Value.Date == businessDay && x.EndDate.Value.Date == businessDay && x.EntityID == entityId &&
+                    x.BusinessDay.Date == businessDay.Date && x.StartDate.Value.Date == startDate.Date && x.EndDate.Value.Date == endDate.Date && x.EntityID == entityId &&
                     x.XSLTExportTaskID == task.TaskNameId && (x.Status == (short)QueueExportStatus.Waiting || x.Status == (short)QueueExportStatus.Pending));
 
                 if (existingExport != null) {
                     if (existingExport.Status == (short)QueueExportStatus.Waiting) { // do not update 'Pending' export
                         existingExport.TimeToExport = DateTime.Now.AddSeconds(task.QueueMessageDelay);
+                        queueExport = existingExport;
                         addedOrUpdated = XSLTQueueExportService.Update(existingExport);
                     } else {
                         return;
@@ -349,6 +356,11 @@ namespace Brinofen.Exports.ExportsQueue {
                     exportMessage.Status = (short)QueueExportStatus.Pending;
                     exportMessage.TimeToExport = DateTime.Now;
                     XSLTExportTask task = TaskService.GetXSLTExportTask(exportMessage.XSLTExportTaskID);
+                    if (task == null) {
+                        exportMessage.Status = (short)QueueExportStatus.Failed;
+                        XSLTQueueExportService.Update(exportMessage);
+                        continue;
+                    }
                     int runOnQueueNumber = task.RunOnQueueNumber;
                     if (XSLTQueueExportService.Update(exportMessage)) {
                         try {

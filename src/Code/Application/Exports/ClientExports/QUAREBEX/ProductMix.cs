@@ -77,7 +77,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
                             ItemID = productMixAdditionalInfo.ItemCode,
                             ItemSalesSource = "MANUAL",
                             PromotionalCount = productMixAdditionalInfo.OtherPromoCount.ToString(),
-                            SoldCount = productMixAdditionalInfo.OtherPromoCount.ToString(),
+                            SoldCount = "0",
                             SampledCount = productMixAdditionalInfo.OtherSampledCount.ToString(),
                             WasteCount = productMixAdditionalInfo.OtherWasteCount.ToString(),
                             UnitPrice = Convert.ToDecimal(productMixAdditionalInfo.SoldUnitPrice),
@@ -92,6 +92,23 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
                 foreach (var item in prouctMixDetails.GroupBy(x=>x.ItemID).Select(x=>x.FirstOrDefault()))
                 {
                     item.RefundCount = refunds.Where(x=>x.ItemCode == item.ItemID).Sum(x=>x.RefundCount).ToString();
+                }
+                foreach (var refund in refunds.Where(x => string.Compare(x.ItemCode, "Undefined", StringComparison.OrdinalIgnoreCase) != 0 && string.Compare(x.Brand, "Dwarf House", StringComparison.OrdinalIgnoreCase) != 0
+                    && !prouctMixDetails.Any(d => d.ItemID == x.ItemCode)).GroupBy(x => x.ItemCode).ToList())
+                {
+                    prouctMixDetails.Add(new ProductMixTypeProductMixDetailInfo
+                    {
+                        ItemDescription = refund.First().Description,
+                        ItemID = refund.Key,
+                        ItemSalesSource = "POS",
+                        PromotionalCount = "0",
+                        SoldCount = "0",
+                        SampledCount = "0",
+                        WasteCount = "0",
+                        UnitPrice = Convert.ToDecimal(refund.First().SoldUnitPrice),
+                        ItemEntryDate = refund.First().ItemEntryDate,
+                        RefundCount = refund.Sum(x => x.RefundCount).ToString()
+                    });
                 }
             }
             return prouctMixDetails.ToArray();
