@@ -125,6 +125,35 @@ namespace Brinofen.Exports.Tests
         }
 
         [Fact]
+        public void S3DeliveryFileToAMissingBucketThrowsAndIsAudited()
+        {
+            DataStore.Current = new DataStore();
+            var fileName = WriteExport("CashDaySummary_1205.xml", "<CashDaySummary Store=\"1205\" />");
+
+            Assert.Throws<InvalidOperationException>(() =>
+                new AmazonS3WebService().DeliveryFile(1205, fileName, "s3://no-such-bucket", "testing", "us-east-1", null, "testing", "1205"));
+
+            var audit = Assert.Single(DataStore.Current.AuditItems);
+            Assert.Equal(AuditItem.AuditEvent.FailedAmazonS3Upload, audit.Event);
+            Assert.Contains("EndpointAddress:s3://no-such-bucket", audit.LogMessage);
+        }
+
+        [Fact]
+        public async Task S3DeliverStreamRetriesWithTheWholeStream()
+        {
+            DataStore.Current = new DataStore();
+            var content = "<ProductMix Store=\"89\" Items=\"4\" />";
+            var bucketCreated = Task.Delay(500).ContinueWith(_ => CreateBucket("exports-retry")).Unwrap();
+
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(content)))
+            {
+                new AmazonS3WebService().DeliverStream("ProductMix_89.xml", stream, "exports-retry", "testing", "us-east-1", "testing");
+            }
+
+            Assert.Equal(content, await ReadObject(await bucketCreated, "exports-retry", "ProductMix_89.xml"));
+        }
+
+        [Fact]
         public async Task S3DeliverStreamLandsUnderItsKey()
         {
             DataStore.Current = new DataStore();
@@ -162,13 +191,14 @@ namespace Brinofen.Exports.Tests
         }
 
         [Fact]
-        public void SnsPublishToUnknownTopicIsAudited()
+        public void SnsPublishToUnknownTopicThrowsAndIsAudited()
         {
             DataStore.Current = new DataStore();
             var topicArn = "arn:aws:sns:us-east-1:123456789012:no-such-topic";
             var fileName = WriteExport("ItemCosts_9.xml", "<ItemCosts Store=\"9\" />");
 
-            new AmazonSNSWebService().DeliveryFile(9, fileName, topicArn, "testing", "us-east-1", null, "testing", "9");
+            Assert.Throws<InvalidOperationException>(() =>
+                new AmazonSNSWebService().DeliveryFile(9, fileName, topicArn, "testing", "us-east-1", null, "testing", "9"));
 
             var audit = DataStore.Current.AuditItems.First();
             Assert.Equal(AuditItem.AuditCategory.ExportImportFunctions, audit.Category);

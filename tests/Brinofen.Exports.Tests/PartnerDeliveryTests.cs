@@ -130,6 +130,29 @@ namespace Brinofen.Exports.Tests
         }
 
         [Fact]
+        public void MonthEndExport_FailsWhenEveryAttemptFails()
+        {
+            DataStore.Current = new DataStore();
+            DataStore.Current.Entities.Add(new Entity { EntityID = 7, StoreNumber = "0042" });
+            DataStore.Current.InventoryItemDetails.Add(Item(7, new DateTime(2024, 3, 31), "A101", "Food", 2.5m, 10m, 25m));
+            using (FileStream stream = File.Create(_file))
+            {
+                new XmlSerializer(typeof(MarkMonthEndExport)).Serialize(stream, new MarkMonthEndExport { ApplicablePeriod = new DateTime(2024, 3, 1) });
+            }
+
+            using (PartnerStub partner = new PartnerStub(null, null))
+            {
+                Assert.Throws<FormatException>(() => new MonthEndExport().DeliveryFile(7, _file, partner.Url + "InventoryCostService.svc", null, "P1", null, null, "0042"));
+                Assert.EndsWith("/ImportInventoryCostSummary", (string)partner.Requests().Single()["soapAction"]);
+            }
+            using (PartnerStub partner = new PartnerStub("brinofen", "s3cret"))
+            {
+                Assert.ThrowsAny<Exception>(() => new MonthEndExport().DeliveryFile(7, _file, partner.Url + "InventoryCostService.svc", null, "P1", null, null, "0042"));
+                Assert.Equal(4, partner.Requests().Count);
+            }
+        }
+
+        [Fact]
         public void MonthEndExport_GetItemCountData_UnknownStoreIsAnInvalidStoreNumber()
         {
             DataStore.Current = new DataStore();

@@ -21,7 +21,10 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
             {
                 if (!UploadFileWithSdk(fileName, endpointAddress, clientCertificate, partnerId, password))
                 {
-                    UploadFileWithAwsCli(fileName, endpointAddress, username);
+                    if (!UploadFileWithAwsCli(fileName, endpointAddress, username))
+                    {
+                        throw new InvalidOperationException("The file could not be uploaded with the SDK nor with the AWS command line.");
+                    }
                 }
             }
             catch (Exception exc)
@@ -51,7 +54,7 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
                     Arguments = args,
                     WindowStyle = ProcessWindowStyle.Hidden
                 };
-                Process process = new Process
+                using Process process = new Process
                 {
                     StartInfo = startinfo
                 };
@@ -77,8 +80,8 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
         {
             var region = GetRegion(partnerId);
             var bucketname = GetBucketName(endpointAddress);
-            var client = new AmazonS3Client(clientCertificate, password, region);
-            var fileTransferUtility = new Amazon.S3.Transfer.TransferUtility(client);
+            using var client = new AmazonS3Client(clientCertificate, password, region);
+            using var fileTransferUtility = new Amazon.S3.Transfer.TransferUtility(client);
             bool uploadSuccess = true;
             try
             {
@@ -120,9 +123,9 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
                 {
                     var region = GetRegion(partnerId);
                     var bucketname = GetBucketName(endpointAddress);
-                    var client = new AmazonS3Client(clientCertificate, password, region);
-                    var fileTransferUtility = new Amazon.S3.Transfer.TransferUtility(client);
-                    fileTransferUtility.Upload(stream, bucketname, fileName);
+                    using var client = new AmazonS3Client(clientCertificate, password, region);
+                    using var fileTransferUtility = new Amazon.S3.Transfer.TransferUtility(client);
+                    fileTransferUtility.Upload(new Amazon.S3.Transfer.TransferUtilityUploadRequest { InputStream = stream, BucketName = bucketname, Key = fileName, AutoCloseStream = false });
                     processSuccess = true;
                 }
                 catch (Exception exc)

@@ -93,7 +93,12 @@ namespace Brinofen.Exports.ExportsDelivery.QUAREBEX
                     String storeNumber = EntityService.GetStoreNumberByEntityID(entityID);
 
                     // Get the iput data object
-                    InventoryCostSummaryType summaryData = this.GetSummaryCountData(storeNumber, periodDate).Data;
+                    ServiceResponse<InventoryCostSummaryType> summaryResponse = this.GetSummaryCountData(storeNumber, periodDate);
+                    if (summaryResponse.ErrorCode != 0)
+                    {
+                        throw new InvalidOperationException(summaryResponse.Message);
+                    }
+                    InventoryCostSummaryType summaryData = summaryResponse.Data;
 
                     // Call the Service
                     inventorycostService.ImportInventoryCostSummary(summaryData);
@@ -101,6 +106,10 @@ namespace Brinofen.Exports.ExportsDelivery.QUAREBEX
                 }
                 catch (Exception)
                 {
+                    if (retryAttempts > _retries)
+                    {
+                        throw;
+                    }
                     continue;
                 }
                 finally
@@ -207,7 +216,12 @@ namespace Brinofen.Exports.ExportsDelivery.QUAREBEX
                     String storeNumber = EntityService.GetStoreNumberByEntityID(entityID);
 
                     // Get the iput data object
-                    InventoryCostDetailsType itemData = GetItemCountData(storeNumber, periodDate).Data;
+                    ServiceResponse<InventoryCostDetailsType> itemResponse = GetItemCountData(storeNumber, periodDate);
+                    if (itemResponse.ErrorCode != 0)
+                    {
+                        throw new InvalidOperationException(itemResponse.Message);
+                    }
+                    InventoryCostDetailsType itemData = itemResponse.Data;
 
                     // Call the Service
                     inventorycostService.ImportInventoryCostDetails(itemData);
@@ -215,6 +229,10 @@ namespace Brinofen.Exports.ExportsDelivery.QUAREBEX
                 }
                 catch (Exception)
                 {
+                    if (retryAttempts > _retries)
+                    {
+                        throw;
+                    }
                     continue;
                 }
                 finally

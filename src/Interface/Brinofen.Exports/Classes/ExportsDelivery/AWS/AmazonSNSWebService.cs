@@ -46,7 +46,10 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
                     if (!SendFileWithSdk(endpointAddress, clientCertificate, partnerId, password, inputContent))
                     {
                         // Workaround
-                        UploadFileWithAwsCli(endpointAddress, username, inputContent);
+                        if (!UploadFileWithAwsCli(endpointAddress, username, inputContent))
+                        {
+                            throw new InvalidOperationException("The message could not be published with the SDK nor with the AWS command line.");
+                        }
                     }
                 }
             }
@@ -77,7 +80,7 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
             var region = this.GetRegion(partnerId);
             var isSent = true;
 
-            var client = new AmazonSimpleNotificationServiceClient(new BasicAWSCredentials(clientCertificate, password), region);
+            using var client = new AmazonSimpleNotificationServiceClient(new BasicAWSCredentials(clientCertificate, password), region);
             var request = new PublishRequest();
 
             request.TopicArn = endpointAddress;
@@ -129,7 +132,7 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
                     WindowStyle = ProcessWindowStyle.Hidden
                 };
 
-                var process = new Process { StartInfo = psi };
+                using var process = new Process { StartInfo = psi };
                 process.Start();
                 process.WaitForExit();
 
