@@ -410,8 +410,7 @@ namespace Brinofen.Exports.Arts
 
         protected virtual POSLogControlTransaction GetControlTransaction(ArtsTransactionSummary transactionSummary)
         {
-            var transaction = new POSLogControlTransaction();
-            return transaction;
+            return new POSLogControlTransaction();
         }
 
 
@@ -517,8 +516,8 @@ namespace Brinofen.Exports.Arts
                 {
                     var lineItem = new RetailTransactionLineItem { SequenceNumber = SequenceNumber++ };
 
-                    var retailTransactionTaxs = new List<RetailTransactionTax> { tax };
-                    lineItem.Items = retailTransactionTaxs.ToArray();
+                    var retailTransactionTaxes = new List<RetailTransactionTax> { tax };
+                    lineItem.Items = retailTransactionTaxes.ToArray();
                     lineItems.Add(lineItem);
 
                 }
@@ -594,13 +593,13 @@ namespace Brinofen.Exports.Arts
         }
         protected virtual RetailTransactionSale CreateRetailTransactionSale(ArtsPosSalesItem salesItem, TransactionDiscountList discountList, List<ArtsPosSalesItem> comboItemList)
         {
-            var linetItem = GetRetailTransactionSaleItem(salesItem, discountList);
+            var saleItem = GetRetailTransactionSaleItem(salesItem, discountList);
 
             if (comboItemList != null && comboItemList.Count > 0)
             {
-                linetItem.Combo = GetComboItems(comboItemList, discountList).ToArray();
+                saleItem.Combo = GetComboItems(comboItemList, discountList).ToArray();
             }
-            return linetItem;
+            return saleItem;
         }
 
     protected virtual RetailTransactionSale GetRetailTransactionSaleItem(ArtsPosSalesItem salesItem, TransactionDiscountList discountList)
@@ -709,7 +708,7 @@ namespace Brinofen.Exports.Arts
 
                 if (itemDiscountList != null && itemDiscountList.Count() > 0)
                 {
-                    var index = (ulong)1;
+                    var index = 1UL;
                     var priceModifierTypeList = new List<RetailPriceModifierType>();
                     foreach (var discount in itemDiscountList)
                     {
@@ -1040,8 +1039,8 @@ namespace Brinofen.Exports.Arts
                     if (_clerkId == "0")
                     {
                         _clerkId = transactionSummary.ClerkIDName.Substring(0, index);
-                        int _driverId;
-                        _clerkId = Int32.TryParse(_clerkId, out _driverId) ? _driverId.ToString() : "0";
+                        int parsedClerkId;
+                        _clerkId = Int32.TryParse(_clerkId, out parsedClerkId) ? parsedClerkId.ToString() : "0";
                     }
                     _clerkName = transactionSummary.ClerkIDName.Substring(index + 1, transactionSummary.ClerkIDName.Length - index - 1).Trim();
                 }

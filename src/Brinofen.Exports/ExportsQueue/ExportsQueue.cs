@@ -34,7 +34,7 @@ namespace Brinofen.Exports.ExportsQueue {
         /// </summary>
         /// <param name="TaskNameId"></param>
         /// <returns></returns>
-        private List<long> ExportDefintions(Int32 TaskNameId) {
+        private List<long> ExportDefinitions(Int32 TaskNameId) {
             List<long> results = new List<long>();
             DataSet dataSet = TaskService.GetXSLTExportDetails(TaskNameId);
             if (dataSet != null) {
@@ -104,7 +104,7 @@ namespace Brinofen.Exports.ExportsQueue {
                 task.RunningOnQueueNumber = runningOnQueueNumber;
 
                 try {
-                    XSLTService.ExecuteXSLTExport(task, this.ExportDefintions(queueExport.XSLTExportTaskID), exportEntities, null, taskController,
+                    XSLTService.ExecuteXSLTExport(task, this.ExportDefinitions(queueExport.XSLTExportTaskID), exportEntities, null, taskController,
                                                   queueExport.RetryCount == 0 && task.RunOnQueueNumber == (runningOnQueueNumber ?? task.RunOnQueueNumber) /*only skip on first processing*/, queueExport);
 
                     queueExport.Status = (short)QueueExportStatus.Complete;
@@ -390,7 +390,7 @@ namespace Brinofen.Exports.ExportsQueue {
             AuditEvent auditEvent = AuditEvent.FailureReason;
             string auditEventDesc = auditEvent.GetDescription();
             AuditableItem auditableItem = new AuditableItem(AuditService.GetStandardAuditItem(AuditCategory.Exports, 
-                auditEvent, auditEventDesc, logMessage), (AuditItem)null);
+                auditEvent, auditEventDesc, logMessage), null);
             AuditService.Audit(auditableItem, false);
         }
 

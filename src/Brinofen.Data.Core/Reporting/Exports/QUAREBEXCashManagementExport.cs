@@ -7,7 +7,7 @@ namespace Brinofen.Data.Core.Reporting.Exports
 {
     public static class QUAREBEXCashManagementExport
     {
-        public static IDataReader qryRENVATECTransactionSalesItem_ListFoodPaperCoseByEntityDate_Reader(long entityID, DateTime businessDay)
+        public static IDataReader qryRENVATECTransactionSalesItem_ListFoodPaperCostByEntityDate_Reader(long entityID, DateTime businessDay)
         {
             DataTable table = new DataTable();
             table.Columns.Add("ItemCode", typeof(string));

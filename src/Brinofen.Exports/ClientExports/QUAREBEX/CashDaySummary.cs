@@ -76,10 +76,10 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
 
         #region Public Methods
         public static XmlDocument Export(long entityId, DateTime businessDay) {
-            var dsc = new CashDaySummary(entityId, businessDay);
-            var obj = dsc.GenerateExport();
+            var cashDaySummary = new CashDaySummary(entityId, businessDay);
+            var exportData = cashDaySummary.GenerateExport();
             var helper = new SerializationHelper();
-            return helper.SerializeToXmlDocument(obj);
+            return helper.SerializeToXmlDocument(exportData);
         }
         #endregion
 
@@ -132,7 +132,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
             List<CashDaySummaryTypeCashDaySummaryInfoBankInfoDepositDetailInfo> itemList = new List<CashDaySummaryTypeCashDaySummaryInfoBankInfoDepositDetailInfo>();
             foreach (var deposit in depositList) {
                 itemList.Add(new CashDaySummaryTypeCashDaySummaryInfoBankInfoDepositDetailInfo() {
-                    DepositAmount = (decimal)deposit.Deposit,
+                    DepositAmount = deposit.Deposit,
                     DepositNumber = deposit.Sequence.ToString(),
                     DepositorName = deposit.Manager1,
                     StatusCode = "A"
@@ -147,7 +147,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
             bool first = true;
             foreach (var deposit in depositList) {
                 itemList.Add(new CashDaySummaryTypeCashDaySummaryInfoBankInfoDepositDetailInfo() {
-                    DepositAmount = ((decimal)deposit.Deposit) - (first ? ((decimal)changeDeposited.Sum(x => x.Custom2) + (decimal)changeDeposited.Sum(x => x.Custom1)) : 0),
+                    DepositAmount = deposit.Deposit - (first ? (changeDeposited.Sum(x => x.Custom2) + changeDeposited.Sum(x => x.Custom1)) : 0),
                     DepositNumber = deposit.Sequence.ToString(),
                     DepositorName = deposit.Manager1,
                     StatusCode = "A"
@@ -167,8 +167,8 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
                 ManualVaultDropCash = depositList.Sum(x => x.ManualCashAmount),
                 ManualVaultDropChecks = depositList.Sum(x => x.ManualCheckAmount),
                 ACH3rdParty = depositList.Sum(x => x.AchAmount),
-                ChangeFundManualVaultDrops = (decimal)changeDeposited.Sum(x => x.Custom2),
-                ChangeFundSmartSafeDeposits = (decimal)changeDeposited.Sum(x => x.Custom1),
+                ChangeFundManualVaultDrops = changeDeposited.Sum(x => x.Custom2),
+                ChangeFundSmartSafeDeposits = changeDeposited.Sum(x => x.Custom1),
                 MoniesToBeDeposited = BankingService.GetMoniesToBeDeposited_Skims(EntityId, BusinessDay, depositList.Any() ? ((List<BankingDeposit>)depositList)[0].BankingID : 0)
             };
         }
@@ -304,7 +304,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
                 itemList.Add(new CashDaySummaryTypeCashDaySummaryInfoCashierDetailInfoShiftSalesDetailInfoPaidInPaidOutDetails() {
                     Description = paidInPaidOut.Comments,
                     GLAccountID = string.IsNullOrEmpty(paidInPaidOut.GLAccountNumber) ? string.Empty : paidInPaidOut.GLAccountNumber,
-                    Item = (decimal)paidInPaidOut.TotalAmount,
+                    Item = paidInPaidOut.TotalAmount,
                     ItemElementName = paidInPaidOut.PettyCashTypeID == 2 ? ItemChoiceType.Tip : ItemChoiceType.PettyCash,
                     PaymentID = paymentId,
                     ReimbursementDetails = paidInPaidOut.GLAccountNumber == ReimbursementGLAccountNumber ? ReimbursementDetails(paidInPaidOut.TransactionpettyCashId) : null

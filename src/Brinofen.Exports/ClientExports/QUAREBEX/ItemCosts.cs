@@ -59,7 +59,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
         } 
         private SalesItemCostsList ListSalesItemCosts()
         {
-            return new SalesItemCostsList(QUAREBEXCashManagementExport.qryRENVATECTransactionSalesItem_ListFoodPaperCoseByEntityDate_Reader
+            return new SalesItemCostsList(QUAREBEXCashManagementExport.qryRENVATECTransactionSalesItem_ListFoodPaperCostByEntityDate_Reader
                 (EntityId, BusinessDay));
         }
     }

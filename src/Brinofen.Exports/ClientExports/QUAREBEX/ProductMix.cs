@@ -45,7 +45,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
         }
         public virtual ProductMixTypeProductMixDetailInfo[] GetProductMixDetailInfo()
         {
-            var prouctMixDetails = new List<ProductMixTypeProductMixDetailInfo>();
+            var productMixDetails = new List<ProductMixTypeProductMixDetailInfo>();
             var productMixAdditionalInfos = TransactionSalesItemService.GetProductMixForExport(EntityId, BusinessDay);
             var refunds = productMixAdditionalInfos.FindAll(x => (x.RefundCount != 0));
             var nonRefunds = productMixAdditionalInfos.FindAll(x => (x.RefundCount == 0));
@@ -55,7 +55,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
                 {
                     if (productMixAdditionalInfo.POSPromoCount != 0 || productMixAdditionalInfo.SoldCount != 0 || productMixAdditionalInfo.POSSampledCount != 0 || productMixAdditionalInfo.POSWasteCount != 0)
                     {
-                        prouctMixDetails.Add(new ProductMixTypeProductMixDetailInfo
+                        productMixDetails.Add(new ProductMixTypeProductMixDetailInfo
                         {
                             ItemDescription = productMixAdditionalInfo.Description,
                             ItemID = productMixAdditionalInfo.ItemCode,
@@ -71,7 +71,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
                     }
                     if (productMixAdditionalInfo.OtherPromoCount != 0 || productMixAdditionalInfo.OtherSampledCount != 0 || productMixAdditionalInfo.OtherWasteCount != 0)
                     {
-                        prouctMixDetails.Add(new ProductMixTypeProductMixDetailInfo
+                        productMixDetails.Add(new ProductMixTypeProductMixDetailInfo
                         {
                             ItemDescription = productMixAdditionalInfo.Description,
                             ItemID = productMixAdditionalInfo.ItemCode,
@@ -89,14 +89,14 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
             }
             if (refunds.Any())
             {
-                foreach (var item in prouctMixDetails.GroupBy(x=>x.ItemID).Select(x=>x.FirstOrDefault()))
+                foreach (var item in productMixDetails.GroupBy(x=>x.ItemID).Select(x=>x.FirstOrDefault()))
                 {
                     item.RefundCount = refunds.Where(x=>x.ItemCode == item.ItemID).Sum(x=>x.RefundCount).ToString();
                 }
                 foreach (var refund in refunds.Where(x => string.Compare(x.ItemCode, "Undefined", StringComparison.OrdinalIgnoreCase) != 0 && string.Compare(x.Brand, "Dwarf House", StringComparison.OrdinalIgnoreCase) != 0
-                    && !prouctMixDetails.Any(d => d.ItemID == x.ItemCode)).GroupBy(x => x.ItemCode).ToList())
+                    && !productMixDetails.Any(d => d.ItemID == x.ItemCode)).GroupBy(x => x.ItemCode).ToList())
                 {
-                    prouctMixDetails.Add(new ProductMixTypeProductMixDetailInfo
+                    productMixDetails.Add(new ProductMixTypeProductMixDetailInfo
                     {
                         ItemDescription = refund.First().Description,
                         ItemID = refund.Key,
@@ -111,7 +111,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
                     });
                 }
             }
-            return prouctMixDetails.ToArray();
+            return productMixDetails.ToArray();
         }
     }
 }

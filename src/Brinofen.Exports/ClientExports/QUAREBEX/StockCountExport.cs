@@ -67,7 +67,7 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX
                     EntityId = entityId,
                     LongKey = count.ID.GetValueOrDefault()
                 };
-                EventDrivenHandlerService.RaiseExportQueueEvent((long)xsltExportTaskId, exportQueueParameter, false);
+                EventDrivenHandlerService.RaiseExportQueueEvent(xsltExportTaskId, exportQueueParameter, false);
             }
         }
         

@@ -103,14 +103,14 @@ namespace Brinofen.Exports.ExportsDelivery.AWS
 
         private string GetBucketName(string endPointAddress)
         {
-            var position = endPointAddress;
+            var bucketName = endPointAddress;
             int index = endPointAddress.IndexOf("://", StringComparison.Ordinal);
             if (index != -1)
             {
-                position = endPointAddress.Substring(index + 3);
+                bucketName = endPointAddress.Substring(index + 3);
             }
 
-            return position;
+            return bucketName;
         }
 
         public void DeliverStream(String fileName, Stream stream, string endpointAddress, string clientCertificate, String partnerId, string password)

@@ -19,7 +19,7 @@ namespace Brinofen.Services.Cash.Kpi
             return DataStore.Current.TransactionSummaries
                 .Where(t => t.EntityID == _entityId && t.BusinessDay.Date == businessDay.Date && t.EmployeeDiscountAmount != 0)
                 .GroupBy(t => t.ClerkID)
-                .ToDictionary(g => g.Key, g => (decimal)g.Sum(t => t.EmployeeDiscountAmount));
+                .ToDictionary(g => g.Key, g => g.Sum(t => t.EmployeeDiscountAmount));
         }
     }
 }
