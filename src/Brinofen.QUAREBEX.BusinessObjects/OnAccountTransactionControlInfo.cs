@@ -20,7 +20,7 @@ namespace Brinofen.QUAREBEX.BusinessObjects
         public bool IsPaidOutCreated { get; set; }
 
         [XmlIgnore]
-        public TransactionSummary TransactonSummary { get; set; }
+        public TransactionSummary TransactionSummary { get; set; }
 
         [XmlIgnore]
         public List<OnAccountSalePayment> OnAccountSalePayments { get; set; }

@@ -36,7 +36,7 @@ namespace Brinofen.QUAREBEX.Services
             List<OnAccountSalePayment> payments = sales.SelectMany(s => s.Payments).ToList();
             foreach (OnAccountTransactionControlInfo info in payments.Select(p => p.TransactionControlInfo).Where(c => c != null).Distinct())
             {
-                info.TransactonSummary = store.TransactionSummaries.FirstOrDefault(t => t.Id == info.TransactionSummaryId);
+                info.TransactionSummary = store.TransactionSummaries.FirstOrDefault(t => t.Id == info.TransactionSummaryId);
                 info.OnAccountSalePayments = payments.Where(p => p.TransactionControlInfo == info).ToList();
                 info.CustomerOnAccountBalanceEvents = store.CustomerOnAccountBalanceEvents.Where(e => e.TransactionControlInfoId == info.Id).ToList();
                 foreach (CustomerOnAccountBalanceEvent balanceEvent in info.CustomerOnAccountBalanceEvents)
@@ -47,7 +47,7 @@ namespace Brinofen.QUAREBEX.Services
             }
 
             return sales.Where(s => (s.TransactionSummary != null && inRange(s.TransactionSummary.BusinessDay))
-                || s.Payments.Any(p => p.TransactionControlInfo != null && p.TransactionControlInfo.TransactonSummary != null && inRange(p.TransactionControlInfo.TransactonSummary.BusinessDay))
+                || s.Payments.Any(p => p.TransactionControlInfo != null && p.TransactionControlInfo.TransactionSummary != null && inRange(p.TransactionControlInfo.TransactionSummary.BusinessDay))
                 || (s.UncollectibleTimestamp.HasValue && inRange(MXDayService.GetCalendarDayForTradingTime(entityId, s.UncollectibleTimestamp.Value))))
                 .ToList();
         }

@@ -12,7 +12,7 @@ namespace Brinofen.Services
             return DataStore.Current.Periods.FirstOrDefault(p => p.iPeriodBegin_dt.Date <= date.Date && date.Date <= p.iPeriodEnd_dt.Date);
         }
 
-        public static DateRange StartDateEndDataByFiscalYearMonthNo(short fiscalYear, int monthNo)
+        public static DateRange StartDateEndDateByFiscalYearMonthNo(short fiscalYear, int monthNo)
         {
             Period[] periods = DataStore.Current.Periods.Where(p => p.sFiscalYear == fiscalYear && p.MonthNo == monthNo).ToArray();
             return new DateRange

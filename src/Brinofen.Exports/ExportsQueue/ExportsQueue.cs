@@ -338,7 +338,7 @@ namespace Brinofen.Exports.ExportsQueue {
                     break;
                 case (int)ExportDateRange.PreviousMonth:
                     Period month = PeriodDetailService.GetForDate(date);
-                    DateRange range = PeriodDetailService.StartDateEndDataByFiscalYearMonthNo(month.sFiscalYear, (int)month.MonthNo);
+                    DateRange range = PeriodDetailService.StartDateEndDateByFiscalYearMonthNo(month.sFiscalYear, (int)month.MonthNo);
                     businessDay = date;
                     startDate = range.Start;
                     endDate = range.End;

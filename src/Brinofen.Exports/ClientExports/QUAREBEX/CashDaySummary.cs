@@ -464,11 +464,11 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
                     foreach (var onAccountPayment in onAccountSale.Payments) {
                         //Collect and Basket payments only.
                         if (onAccountPayment.TransactionControlInfo != null
-                            && onAccountPayment.TransactionControlInfo.TransactonSummary != null) {
+                            && onAccountPayment.TransactionControlInfo.TransactionSummary != null) {
 
-                            if (onAccountPayment.TransactionControlInfo.TransactonSummary.ClerkID == cashierID
-                                    && onAccountPayment.TransactionControlInfo.TransactonSummary.ShiftNumber == shiftNumber.ToString()
-                                    && onAccountPayment.TransactionControlInfo.TransactonSummary.BusinessDay == BusinessDay) {
+                            if (onAccountPayment.TransactionControlInfo.TransactionSummary.ClerkID == cashierID
+                                    && onAccountPayment.TransactionControlInfo.TransactionSummary.ShiftNumber == shiftNumber.ToString()
+                                    && onAccountPayment.TransactionControlInfo.TransactionSummary.BusinessDay == BusinessDay) {
                                 onAccountPaymentList.Add(onAccountPayment);
                             }
                         }
@@ -624,8 +624,8 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
                                 if (onAccountSale.Payments != null && onAccountSale.Payments.Count > 0) {
                                     foreach (var onAccountPayment in onAccountSale.Payments) {
                                         if (onAccountPayment.TransactionControlInfo != null
-                                         && onAccountPayment.TransactionControlInfo.TransactonSummary != null
-                                         && onAccountPayment.TransactionControlInfo.TransactonSummary.BusinessDay == BusinessDay) {
+                                         && onAccountPayment.TransactionControlInfo.TransactionSummary != null
+                                         && onAccountPayment.TransactionControlInfo.TransactionSummary.BusinessDay == BusinessDay) {
                                             saleIsInBatch = true;
                                             break;
                                         }
@@ -683,11 +683,11 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
                     foreach (var onAccountPayment in onAccountSale.Payments) {
                         //Collect and Basket payments only.
                         if (onAccountPayment.TransactionControlInfo != null
-                            && onAccountPayment.TransactionControlInfo.TransactonSummary != null) {
+                            && onAccountPayment.TransactionControlInfo.TransactionSummary != null) {
 
-                            if (onAccountPayment.TransactionControlInfo.TransactonSummary.ClerkID == cashierID
-                                && onAccountPayment.TransactionControlInfo.TransactonSummary.ShiftNumber == shiftNumber.ToString()
-                                && onAccountPayment.TransactionControlInfo.TransactonSummary.BusinessDay == BusinessDay) {
+                            if (onAccountPayment.TransactionControlInfo.TransactionSummary.ClerkID == cashierID
+                                && onAccountPayment.TransactionControlInfo.TransactionSummary.ShiftNumber == shiftNumber.ToString()
+                                && onAccountPayment.TransactionControlInfo.TransactionSummary.BusinessDay == BusinessDay) {
                                 return true;
                             }
                         }
@@ -706,8 +706,8 @@ namespace Brinofen.Exports.ClientExports.QUAREBEX {
                                 if (onAccountSale.Payments != null && onAccountSale.Payments.Count > 0) {
                                     foreach (var onAccountPayment in onAccountSale.Payments) {
                                         if (onAccountPayment.TransactionControlInfo != null
-                                         && onAccountPayment.TransactionControlInfo.TransactonSummary != null
-                                         && onAccountPayment.TransactionControlInfo.TransactonSummary.BusinessDay == BusinessDay) {
+                                         && onAccountPayment.TransactionControlInfo.TransactionSummary != null
+                                         && onAccountPayment.TransactionControlInfo.TransactionSummary.BusinessDay == BusinessDay) {
                                             saleIsInBatch = true;
                                             break;
                                         }
